@@ -7,25 +7,6 @@ using System.Windows.Controls.Data;
 using System.Windows.Browser;
 using System.Xml.Linq;
 
-using Microsoft.Phone.Controls.SPDemo.plugrack.plugConfig;
-
-
-using OSDPANEL;
-using OSDPANEL.SSNR3DNControl;   
-using OSDPANEL.DIS;
-using OSDPANEL.RssdrControl;
-using OSDPANEL.BroadlightControl;
-using OSDPANEL.SpecialControl;
-using OSDPANEL.SHARPNESS;
-using OSDPANEL.ExposureControl;
-using OSDPANEL.SSDRControl;
-using OSDPANEL.WBControl;
-using OSDPANEL.FOCUSControl;
-using OSDPANEL.ZOOMControl;
-using OSDPANEL.PTEdirect;
-using OSDPANEL.IRControl;
-using OSDPANEL.OSDtextControl;
-
 namespace DirectOSDPanel_Old
 {
     public partial class MainPage : UserControl

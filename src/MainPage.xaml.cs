@@ -13,6 +13,48 @@ namespace DirectOSDPanel_Old
 {
     public partial class MainPage : UserControl
     {
+        private bool _zoomModelOnOff = false;
+        private bool _PTZModelOnOff = false;
+        private bool _PresetEdit = false;
+        private bool _IRMode = false;
+        private int PRESETINDEX = 0;
+
+        // The BLC area edges last read from the camera.
+        private int _BLCTOP = 0;
+        private int _BLCBOTTOM = 0;
+        private int _BLCLEFT = 0;
+        private int _BLCRIGHT = 0;
+
+        // The day/night mode last read from the camera.
+        private int BEFORE_DN = 0;
+
+        // How many times the page sent state 2.
+        private int tempp = 0;
+
+        /// <summary>
+        /// The XML the page and the panel hand each other: the page writes the camera's reply here
+        /// before it calls a Get... method, and its SetDirectOSDCommand reads back the command that
+        /// Apply built.
+        /// </summary>
+        [ScriptableMember]
+        public string _xmldata { get; set; }
+
+        public MainPage()
+        {
+            InitializeComponent();
+
+            // SetText reads the model and preset flags, so they are set first.
+            FocusTabVisibility();
+            SetText();
+
+            HtmlPage.RegisterScriptableObject("MainPage", this);
+        }
+
+        private void TestApply()
+        {
+            Apply();
+        }
+
         private void FocusTabVisibility()
         {
             // This must run before the model checks, because the preset branch further down reads
