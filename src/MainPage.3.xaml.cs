@@ -246,10 +246,6 @@ namespace DirectOSDPanel_Old
                             }
                             if (_xml.ReadToFollowing("CamTitlePosX"))
                             {
-                                // Value is assigned before Maximum is recomputed, so it is clamped
-                                // against the maximum left by the previous call.
-                                specialcamtitleXSlider.Value = _xml.ReadElementContentAsInt();
-
                                 // The title starting at X must fit inside 48 columns, so the
                                 // highest X is 48 minus the title length. A title of length 0
                                 // would give 48, which is capped to 47. For example, a
@@ -263,6 +259,7 @@ namespace DirectOSDPanel_Old
                                 {
                                     specialcamtitleXSlider.Maximum = 47 - System.Convert.ToInt32(specialinput_title.Text.Length) + 1;
                                 }
+                                specialcamtitleXSlider.Value = _xml.ReadElementContentAsInt();
                             }
                             if (_xml.ReadToFollowing("CamTitlePosY"))
                             {

@@ -154,8 +154,6 @@ namespace DirectOSDPanel_Old
                             specialinput_title.Text = xReader.ReadElementContentAsString();
                         if (xReader.ReadToFollowing("CamTitlePosX"))
                         {
-                            specialcamtitleXSlider.Value = xReader.ReadElementContentAsInt();
-                            
                             // For an empty title, the expression gives 48, which is capped to 47.
                             // Otherwise the maximum is 48 minus the title length, so the title
                             // fits on the line. For example, a 10-character title gives a maximum
@@ -166,6 +164,7 @@ namespace DirectOSDPanel_Old
                             else {
                                 specialcamtitleXSlider.Maximum = 47 - Convert.ToInt32(specialinput_title.Text.Length) + 1;
                             }
+                            specialcamtitleXSlider.Value = xReader.ReadElementContentAsInt();
                             
                         }
 

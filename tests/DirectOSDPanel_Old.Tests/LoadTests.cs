@@ -51,6 +51,22 @@ namespace DirectOSDPanel_Old.Tests
         }
 
         [Fact]
+        public void AShorterTitleOnTheNextLoadKeepsTheStoredTitlePosition()
+        {
+            Silverlight.ScriptableObject panel = Panel.Load("culture=en-US,model=SNP-5200,presetIndex=3", Preset, Replies.Preset(0, 0, 100));
+            string shorter = Replies.Sections.Replace("Gate 3", "G").Replace("<CamTitlePosX>12<", "<CamTitlePosX>45<");
+            panel.SetProperty("_xmldata", Replies.Preset(0, 0, 100, shorter));
+            panel.Invoke(Preset);
+            Assert.Equal(45, Panel.Value("specialcamtitleXSlider"));
+
+            panel.SetProperty("_xmldata", Replies.Settings());
+            panel.Invoke(Settings);
+            panel.SetProperty("_xmldata", Replies.Settings(shorter));
+            panel.Invoke(Settings);
+            Assert.Equal(45, Panel.Value("specialcamtitleXSlider"));
+        }
+
+        [Fact]
         public void PresetEditFixesZoomMagnificationAndTrackingAtOffAndDisablesThem()
         {
             Silverlight.ScriptableObject panel = Panel.Start("culture=en-US,model=SNP-5200,presetIndex=3");
