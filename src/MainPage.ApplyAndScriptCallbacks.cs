@@ -333,7 +333,7 @@ namespace DirectOSDPanel_Old
 
         /// <summary>
         /// Called from the page's script. It only logs which state code arrived. Code 2 also counts
-        /// its calls in tempp, and any unlisted code logs the fallback line.
+        /// its calls in _state2Count, and any unlisted code logs the fallback line.
         /// </summary>
         [ScriptableMember]
         public void STATE(int state)
@@ -344,8 +344,8 @@ namespace DirectOSDPanel_Old
             }
             else if (state == 2)
             {
-                tempp = tempp + 1;
-                Debug.WriteLine("[STATE] : 2222222222222222222222222222222222222222222222222222222222222222222222222222  : " + tempp);
+                _state2Count = _state2Count + 1;
+                Debug.WriteLine("[STATE] : 2222222222222222222222222222222222222222222222222222222222222222222222222222  : " + _state2Count);
             }
 
             else if (state == 11)

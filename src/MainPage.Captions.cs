@@ -319,14 +319,14 @@ namespace DirectOSDPanel_Old
             else
             {
                 string newword;
-                string fs = word.Substring(0, 1);
+                string first = word.Substring(0, 1);
                 // For a one-character word this takes zero characters and yields "", so "a"
                 // returns "A".
-                string ses = word.Substring(1, word.Length - 1);
+                string rest = word.Substring(1, word.Length - 1);
                 // Debug.WriteLine is compiled only into DEBUG builds, so this trace costs nothing
                 // in release builds.
-                System.Diagnostics.Debug.WriteLine("[LETTER] First : " + fs + "   Last : " + ses);
-                newword = fs.ToUpper() + ses.ToLower();
+                System.Diagnostics.Debug.WriteLine("[LETTER] First : " + first + "   Last : " + rest);
+                newword = first.ToUpper() + rest.ToLower();
 
                 return newword;
             }

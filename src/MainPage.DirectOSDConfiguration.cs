@@ -289,9 +289,9 @@ namespace DirectOSDPanel_Old
                                 OSDCombo_TimeDisplay.SelectedIndex = xReader.ReadElementContentAsInt();
                             if (xReader.ReadToFollowing("DateFormat"))
                             {
-                                int TTTRRR = xReader.ReadElementContentAsInt();
-                                Debug.WriteLine("TTTRRR : "+ TTTRRR);
-                                OSDCombo_DateNotation.SelectedIndex = TTTRRR;
+                                int dateFormat = xReader.ReadElementContentAsInt();
+                                Debug.WriteLine("TTTRRR : "+ dateFormat);
+                                OSDCombo_DateNotation.SelectedIndex = dateFormat;
                             }
                             if (xReader.ReadToFollowing("DatePosX"))
                                 OSDTimePosXSlider.Value = xReader.ReadElementContentAsInt();

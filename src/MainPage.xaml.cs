@@ -29,7 +29,7 @@ namespace DirectOSDPanel_Old
         private int BEFORE_DN = 0;
 
         // How many times the page sent state 2.
-        private int tempp = 0;
+        private int _state2Count = 0;
 
         /// <summary>
         /// The XML the page and the panel hand each other: the page writes the camera's reply here
