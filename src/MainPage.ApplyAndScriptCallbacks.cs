@@ -93,7 +93,7 @@ namespace DirectOSDPanel_Old
             sb.Append("<ImageExposure>\r\n");
             sb.Append("<Brightness>" + Convert.ToInt32(exposureTxt_brightness.Value) + "</Brightness>\r\n");
             sb.Append("<IrisMode>" + exposureCombo_iris.SelectedIndex + "</IrisMode>\r\n");
-            sb.Append("<IrisLevel>" + Convert.ToInt32(exposureTxt_IrisLevel.SelectedIndex) + "</IrisLevel>\r\n");
+            sb.Append("<IrisLevel>" + exposureTxt_IrisLevel.SelectedIndex + "</IrisLevel>\r\n");
             sb.Append("<ShutterMode>" + exposureComboshutter_Mode.SelectedIndex + "</ShutterMode>\r\n");
             sb.Append("<ShutterSpeed>" + exposureCombo_shutter.SelectedIndex + "</ShutterSpeed>\r\n");
             sb.Append("<AGCMode>" + exposureComboAGC_Mode.SelectedIndex + "</AGCMode>\r\n");

@@ -318,7 +318,6 @@ namespace DirectOSDPanel_Old
                 return "";
             else
             {
-                string newword;
                 string first = word.Substring(0, 1);
                 // For a one-character word this takes zero characters and yields "", so "a"
                 // returns "A".
@@ -326,9 +325,7 @@ namespace DirectOSDPanel_Old
                 // Debug.WriteLine is compiled only into DEBUG builds, so this trace costs nothing
                 // in release builds.
                 System.Diagnostics.Debug.WriteLine("[LETTER] First : " + first + "   Last : " + rest);
-                newword = first.ToUpper() + rest.ToLower();
-
-                return newword;
+                return first.ToUpper() + rest.ToLower();
             }
         }
     }

@@ -18,7 +18,6 @@ namespace DirectOSDPanel_Old
         [ScriptableMember]
         public void GetDirectOSDConfiguration()
         {
-            int index;
             // ReadElementContentAsInt throws on non-integer content. The exception leaves the
             // method after disposing the reader, and any controls already set keep their new
             // values.
@@ -45,10 +44,8 @@ namespace DirectOSDPanel_Old
                             ssdrCombo_OnOff.SelectedIndex = xReader.ReadElementContentAsInt();
                         if (xReader.ReadToFollowing("Level"))
                             ssdrCombo_level.SelectedIndex = xReader.ReadElementContentAsInt();
-                        if (xReader.ReadToFollowing("DynamicRange")) {
-                            index = xReader.ReadElementContentAsInt();
-                            ssdrCombo_Drange.SelectedIndex = index;
-                        }
+                        if (xReader.ReadToFollowing("DynamicRange"))
+                            ssdrCombo_Drange.SelectedIndex = xReader.ReadElementContentAsInt();
                     }
                     if (xReader.ReadToFollowing("ImageWhiteBalance"))
                     {
@@ -158,11 +155,11 @@ namespace DirectOSDPanel_Old
                             // Otherwise the maximum is 48 minus the title length, so the title
                             // fits on the line. For example, a 10-character title gives a maximum
                             // of 38. This relies on CamTitle having been read just before.
-                            if (47 - Convert.ToInt32(specialinput_title.Text.Length) + 1 == 48) {
+                            if (47 - specialinput_title.Text.Length + 1 == 48) {
                                 specialcamtitleXSlider.Maximum = 47;
                             }
                             else {
-                                specialcamtitleXSlider.Maximum = 47 - Convert.ToInt32(specialinput_title.Text.Length) + 1;
+                                specialcamtitleXSlider.Maximum = 47 - specialinput_title.Text.Length + 1;
                             }
                             specialcamtitleXSlider.Value = xReader.ReadElementContentAsInt();
                             
@@ -270,8 +267,7 @@ namespace DirectOSDPanel_Old
                                 Focus_Digital_Zoom_Limit_Combo.SelectedIndex = xReader.ReadElementContentAsInt();
                             if (xReader.ReadToFollowing("InitZoomPos"))
                             {
-                                int INITZOOMPOS = 0;
-                                INITZOOMPOS = xReader.ReadElementContentAsInt();
+                                int INITZOOMPOS = xReader.ReadElementContentAsInt();
                                 Debug.WriteLine("[InitZoomPos] : " + INITZOOMPOS);
                                 Focus_Zoom_POS_Init_Combo.SelectedIndex = INITZOOMPOS;
                             }

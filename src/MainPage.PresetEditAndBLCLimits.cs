@@ -251,13 +251,13 @@ namespace DirectOSDPanel_Old
                                 // would give 48, which is capped to 47. For example, a
                                 // 10-character title gives a maximum of 38. This depends on
                                 // CamTitle having been read first.
-                                if (47 - System.Convert.ToInt32(specialinput_title.Text.Length) + 1 == 48)
+                                if (47 - specialinput_title.Text.Length + 1 == 48)
                                 {
                                     specialcamtitleXSlider.Maximum = 47;
                                 }
                                 else
                                 {
-                                    specialcamtitleXSlider.Maximum = 47 - System.Convert.ToInt32(specialinput_title.Text.Length) + 1;
+                                    specialcamtitleXSlider.Maximum = 47 - specialinput_title.Text.Length + 1;
                                 }
                                 specialcamtitleXSlider.Value = _xml.ReadElementContentAsInt();
                             }
@@ -359,7 +359,6 @@ namespace DirectOSDPanel_Old
                                 }
                                 if (_xml.ReadToFollowing("InitZoomPos"))
                                 {
-                                    tmpVal = 0;
                                     tmpVal =_xml.ReadElementContentAsInt();
                                     Debug.WriteLine("[InitZoomPos] : " + tmpVal);
                                     Focus_Zoom_POS_Init_Combo.SelectedIndex = tmpVal;
@@ -420,7 +419,7 @@ namespace DirectOSDPanel_Old
                                 }
                                 if (_xml.ReadToFollowing("CamIDValue"))
                                 {
-                                    OSDcamIDSlider.Value = _xml.ReadElementContentAsInt(); ;
+                                    OSDcamIDSlider.Value = _xml.ReadElementContentAsInt();
 
                                 }
                                 if (_xml.ReadToFollowing("PTZPosX"))
@@ -460,16 +459,14 @@ namespace DirectOSDPanel_Old
             int tmpLEFT = System.Convert.ToInt32(blTxt_BLCleft.Value);
             int tmpRIGHT = System.Convert.ToInt32(blTxt_BLCright.Value);
 
-            string tmpMaxorMin = MaxorMin.ToUpper();
-            MaxorMin = tmpMaxorMin;
+            MaxorMin = MaxorMin.ToUpper();
             // If any edge is negative, the method returns -1 before the clamp at the end. This is
             // the only way the method can return a negative value.
             if (tmpTOP < 0 || tmpBOTTOM < 0 || tmpLEFT < 0 || tmpRIGHT < 0)
             {
                 return -1;
             }
-            string tmpDirection = Direction.ToUpper();
-            switch (tmpDirection)
+            switch (Direction.ToUpper())
             {
                 case "TOP":
                     //Max = Botton - 20

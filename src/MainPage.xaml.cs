@@ -63,7 +63,7 @@ namespace DirectOSDPanel_Old
             if (App.Current.Host.InitParams.ContainsKey("presetIndex"))
             {
                 _PresetEdit = true;
-                PRESETINDEX = Convert.ToInt32((App.Current.Host.InitParams["presetIndex"]).ToString());
+                PRESETINDEX = Convert.ToInt32(App.Current.Host.InitParams["presetIndex"]);
                 Debug.WriteLine("Preset INDEX DETECTED");
             }
 
